@@ -1,0 +1,79 @@
+using UnityEngine;
+
+#region Using Directives
+
+using System;
+
+#endregion
+
+/// <summary>
+/// Sized from the screen each frame: wid and heig divide its size, posx and posy half of it; 1280
+/// wide with posx 4 gives x 160.
+/// </summary>
+[Serializable]
+[RequireComponent(typeof(GUITexture))]
+[ExecuteInEditMode]
+public class PickupButton : MonoBehaviour
+{
+    int touchCount;
+
+    public Texture2D PickupTexture;
+
+    public Texture2D PickupNot;
+
+    public float posx;
+
+    public float posy;
+
+    public float wid;
+
+    public float heig;
+
+    public void Update(){
+
+        float widthz = Screen.width/ wid;
+
+        Rect inset = guiTexture.pixelInset;
+        inset.width = widthz;
+        guiTexture.pixelInset = inset;
+
+        var heightz = Screen.height/ heig;
+
+        inset = guiTexture.pixelInset;
+        inset.height = heightz;
+        guiTexture.pixelInset = inset;
+
+        float borderx = (Screen.width)/2 / posx;
+
+        inset = guiTexture.pixelInset;
+        inset.x = borderx;
+        guiTexture.pixelInset = inset;
+
+        var bordery = (Screen.height)/2 / posy;
+
+        inset = guiTexture.pixelInset;
+        inset.y = bordery;
+        guiTexture.pixelInset = inset;
+
+        for (int i = 0; i < Input.touchCount; i++) {
+
+            var touch = Input.GetTouch(i);
+
+            // Any other touch, or this one after Began, posts Pickupzn and shows PickupNot; the
+            // last touch listed sets the image.
+            if (touch.phase == TouchPhase.Began && GetComponent<GUITexture>().HitTest(touch.position)) {
+
+                touchCount++;
+
+                NotificationCenter.DefaultCenter().PostNotification(this, "Pickupz");
+                guiTexture.texture = PickupTexture;
+
+            } else{
+
+                NotificationCenter.DefaultCenter().PostNotification(this, "Pickupzn");
+                guiTexture.texture = PickupNot;
+
+            }
+        }
+    }
+}

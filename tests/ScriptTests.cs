@@ -18,10 +18,14 @@ public class ScriptTests
     // MainMenu, at 1280x720: New Game, Options and Exit at y 335, 385 and 435; the panels' Back at y 669.
 
     [Fact]
-    public void MainMenuNewGameLoadsLevelOneAndExitQuits()
+    public void MainMenuNewGameLoadsLevelOneOrTheNamedLevelAndExitQuits()
     {
         new Host("MainMenu").Run("click 640 360");
         Assert.Equal(1, Application.loadedLevel);
+        var named = new Host("MainMenu");
+        named.Run("set newgamelevelname Forest");
+        named.Run("click 640 360");
+        Assert.Equal("Forest", Application.loadedLevelName);
         new Host("MainMenu").Run("click 640 460");
         Assert.True(Application.quitting);
     }
@@ -92,12 +96,15 @@ public class ScriptTests
     // Menu, at 1280x720: Play Game, Options, Controls, Credits and Exit at y 220 to 440, 55 apart; Back at y 600.
 
     [Fact]
-    public void MenuPlayGameLoadsLevelOneWithTheClickSound()
+    public void MenuPlayGameLoadsLevelOneOrTheNamedLevelWithTheClickSound()
     {
         var host = new Host("Menu");
         host.Run("click 640 240");
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal("buttonClickedSfx", host.script.audio.played.Single().name);
+        host.Run("set PlayGameLevel Forest");
+        host.Run("click 640 240");
+        Assert.Equal("Forest", Application.loadedLevelName);
     }
 
     [Fact]

@@ -111,7 +111,10 @@ public class MainMenu : MonoBehaviour
             // tops are 335, 385 and 435.
             if (GUI.Button(new Rect((Screen.width - 300) /2, (Screen.height - 50)/2,300,50), newgame,Buttonz)) {
 
-                Application.LoadLevel(1);
+                if (string.IsNullOrEmpty(newgamelevelname))
+                    Application.LoadLevel(1);
+                else
+                    Application.LoadLevel(newgamelevelname);
 
             }
 

@@ -48,9 +48,12 @@ public class Menu : MonoBehaviour
         {
             ButtonClickSfx();
            
-            // This loads the scene at build index 1, so the build scene order decides which level
-            // starts.
-            Application.LoadLevel (1);
+            // With no PlayGameLevel name this loads the scene at build index 1, so the build scene
+            // order decides which level starts.
+            if (string.IsNullOrEmpty(PlayGameLevel))
+                Application.LoadLevel (1);
+            else
+                Application.LoadLevel (PlayGameLevel);
             
         }
 

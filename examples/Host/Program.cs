@@ -140,7 +140,7 @@ public class Host
 
     IEnumerable<string> State()
     {
-        yield return "level " + Application.loadedLevel;
+        yield return "level " + (Application.loadedLevelName ?? Application.loadedLevel.ToString());
         yield return "volume " + AudioListener.volume;
         yield return "quality " + QualitySettings.GetQualityLevel();
         if (script.guiTexture != null)

@@ -140,11 +140,15 @@ namespace UnityEngine
     {
         public static int loadedLevel = -1;
 
+        public static string loadedLevelName;
+
         public static string openedURL;
 
         public static bool quitting;
 
-        public static void LoadLevel(int index) => loadedLevel = index;
+        public static void LoadLevel(int index) => (loadedLevel, loadedLevelName) = (index, null);
+
+        public static void LoadLevel(string name) => (loadedLevel, loadedLevelName) = (-1, name);
 
         public static void OpenURL(string url) => openedURL = url;
 

@@ -1,10 +1,5 @@
 using UnityEngine;
-
-#region Using Directives
-
 using System;
-
-#endregion
 
 /// <summary>
 /// Immediate-mode start menu; the mainmenu, optons, Audiob and Videob flags pick the panel OnGUI

@@ -1,10 +1,5 @@
 using UnityEngine;
-
-#region Using Directives
-
 using System;
-
-#endregion
 
 /// <summary>
 /// Sized from the screen each frame: wid and heig divide its size, posx and posy half of it; 1280

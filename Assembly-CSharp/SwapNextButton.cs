@@ -1,10 +1,5 @@
 using UnityEngine;
-
-#region Using Directives
-
 using System;
-
-#endregion
 
 /// <summary>
 /// Same layout as PickupButton; pixelInset is a struct, so each edit is assigned back.

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Same layout as PickupButton; pixelInset is a struct, so each edit is assigned back.
+/// Same layout as PickupButton; pixelInset is a struct, so the edited copy is assigned back.
 /// </summary>
 [Serializable]
 [RequireComponent(typeof(GUITexture))]
@@ -25,28 +25,11 @@ public class SwapNextButton : MonoBehaviour
 
     public void Update(){
 
-        float widthz = Screen.width/ wid;
-
         Rect inset = guiTexture.pixelInset;
-        inset.width = widthz;
-        guiTexture.pixelInset = inset;
-
-        var heightz = Screen.height/ heig;
-
-        inset = guiTexture.pixelInset;
-        inset.height = heightz;
-        guiTexture.pixelInset = inset;
-
-        float borderx = (Screen.width)/2 / posx;
-
-        inset = guiTexture.pixelInset;
-        inset.x = borderx;
-        guiTexture.pixelInset = inset;
-
-        var bordery = (Screen.height)/2 / posy;
-
-        inset = guiTexture.pixelInset;
-        inset.y = bordery;
+        inset.width = Screen.width/ wid;
+        inset.height = Screen.height/ heig;
+        inset.x = (Screen.width)/2 / posx;
+        inset.y = (Screen.height)/2 / posy;
         guiTexture.pixelInset = inset;
 
         for (int i = 0; i < Input.touchCount; i++) {

@@ -41,7 +41,7 @@ public class MainMenu : MonoBehaviour
 
     string back = "Back";
 
-    string fpskit = "BARIS2";
+    string title = "BARIS2";
 
     string saythanx = "http://studio.example";
 
@@ -73,7 +73,7 @@ public class MainMenu : MonoBehaviour
 
         string[] resnames = QualitySettings.names;
 
-        GUI.Label(new Rect((Screen.width - 300)/2, 10,300,100), fpskit, Textz);
+        GUI.Label(new Rect((Screen.width - 300)/2, 10,300,100), title, Textz);
 
         if (GUI.Button(new Rect(1, Screen.height-52,270,50), saythanx,Buttonzs)) {
 
@@ -236,7 +236,7 @@ public class MainMenu : MonoBehaviour
 
             back = "Back";
 
-            fpskit = "BARIS2";
+            title = "BARIS2";
 
             saythanx = "http://studio.example";
 
@@ -262,7 +262,7 @@ public class MainMenu : MonoBehaviour
 
             back = "Назад";
 
-            fpskit = "Барыш2";
+            title = "Барыш2";
 
             saythanx = "http://studio.example";
 
